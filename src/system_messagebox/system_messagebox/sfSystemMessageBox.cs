@@ -7,7 +7,7 @@ using System.Collections;
 namespace SharpFlash{
     public class sfSystemMessageBox{
         private static WddxSerializer wddxSerializer=new WddxSerializer();
-        private static WddxDeserializer wddDeserializer = new WddxDeserializer();
+        private static WddxDeserializer wddxDeserializer = new WddxDeserializer();
 
         public static void Command(Form form, AxShockwaveFlash flashApp,string list,string method)
         {
@@ -19,7 +19,7 @@ namespace SharpFlash{
         }
 
         public static void messageBox(Form form,AxShockwaveFlash flashApp,string list){
-            Hashtable data = (Hashtable)wddDeserializer.Deserialize(list);
+            Hashtable data = (Hashtable)wddxDeserializer.Deserialize(list);
             string text = (string)data["text"];
             string caption = (string)data["caption"];
             int buttons = (int)data["buttons"];
@@ -83,8 +83,8 @@ namespace SharpFlash{
                     throw(new ArgumentException("Invalid icon type"));
             }
         }
-        private static MessageBoxDefaultButton getMessageBoxDefaultButtonFromInt(int buttons){
-            switch (buttons){
+        private static MessageBoxDefaultButton getMessageBoxDefaultButtonFromInt(int defaultButton){
+            switch (defaultButton){
                 case 1 :
                     return MessageBoxDefaultButton.Button1;
                 case 2 :

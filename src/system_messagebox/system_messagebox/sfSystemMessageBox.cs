@@ -34,11 +34,11 @@ namespace SharpFlash{
                 messageBoxIcon = getMessageBoxIconFromInt(icon);
                 messageBoxDefaultButton = getMessageBoxDefaultButtonFromInt(defaultButton);
             }catch(ArgumentException e){
-                flashApp.SetVariable("$SFData","<sf><callback><id>"+(string)data["callback_id"]+"</id><args><arg>"+wddxSerializer.Serialize(false).ToString()+"</arg><arg>"+wddxSerializer.Serialize(e.Message).ToString()+"</arg></args></callback></sf>");
+                flashApp.SetVariable("$SFData","<sf><callback><id>"+(string)data["callback_id"]+"</id><args><arg>"+wddxSerializer.Serialize(false)+"</arg><arg>"+wddxSerializer.Serialize(e.Message)+"</arg></args></callback></sf>");
                 return;
             }
             DialogResult result = MessageBox.Show(text, caption, messageBoxButtons, messageBoxIcon, messageBoxDefaultButton);
-            flashApp.SetVariable("$SFData","<sf><callback><id>"+(string)data["callback_id"]+"</id><args><arg>"+wddxSerializer.Serialize(result.ToString()).ToString()+"</arg></args></callback></sf>");
+            flashApp.SetVariable("$SFData","<sf><callback><id>"+(string)data["callback_id"]+"</id><args><arg>"+wddxSerializer.Serialize(result.ToString())+"</arg></args></callback></sf>");
         }
 
         private static MessageBoxButtons getMessageBoxButtonsFromInt(int buttons){
